@@ -330,8 +330,9 @@ namespace NewGarveno
         }
         private void Form1_Resize(object sender, EventArgs e)
         {
-            // Minimizing hides the window to the tray. The Restore menu item brings it back.
-            if (this.WindowState != FormWindowState.Normal)
+            // Minimizing hides the window to the tray. The Restore menu item brings it back; a
+            // resize while the icon is still in the tray comes from Restore's Show.
+            if (this.WindowState != FormWindowState.Normal && !this.trayIcon1.Visible)
             {
                 this.Hide();
                 this.trayIcon1.Visible = true;
@@ -552,7 +553,7 @@ namespace NewGarveno
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(0x90, 0x15);
             this.comboBox1.TabIndex = 0x29;
-            this.comboBox1.TextChanged += new EventHandler(this.comboBox1_TextChanged);
+            this.comboBox1.SelectedIndexChanged += new EventHandler(this.comboBox1_TextChanged);
             this.label7.AutoSize = true;
             this.label7.Location = new Point(0x19, 0x60);
             this.label7.Name = "label7";
