@@ -7,6 +7,7 @@ namespace NewGarveno.Tests
     using System.IO;
     using System.Linq;
     using System.Reflection;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
     using Xunit;
@@ -27,7 +28,7 @@ namespace NewGarveno.Tests
             Directory.SetCurrentDirectory(this.directory);
             this.form = new Form1();
             this.form.Show();
-            Pump(100);
+            Until(() => this.form.ContainsFocus);
         }
 
         public void Dispose()
@@ -173,18 +174,15 @@ namespace NewGarveno.Tests
         public void MinimizeHidesToTheTrayWhoseTooltipFollowsTheSession()
         {
             this.form.WindowState = FormWindowState.Minimized;
-            Pump(100);
-            Assert.False(this.form.Visible);
+            Assert.True(Until(() => !this.form.Visible));
             Assert.True(this.Tray().Visible);
             this.MenuItem("Restore").PerformClick();
-            Pump(100);
+            Assert.True(Until(() => this.form.WindowState == FormWindowState.Normal));
             Assert.True(this.form.Visible);
-            Assert.Equal(FormWindowState.Normal, this.form.WindowState);
             Assert.False(this.Tray().Visible);
             this.MenuItem("Start / Stop").PerformClick();
             this.TrayClick();
-            Pump(1300);
-            Assert.Matches(@"^TaskCounter -- Running\nTasks done: 1\nCurrent: 00:0\d$", this.Tray().Text);
+            Assert.True(Until(() => Regex.IsMatch(this.Tray().Text, @"^TaskCounter -- Running\nTasks done: 1\nCurrent: 00:0\d$")), this.Tray().Text);
             this.MenuItem("Start / Stop").PerformClick();
             Assert.Equal("TaskCounter -- Stopped", this.Tray().Text);
         }
@@ -199,7 +197,7 @@ namespace NewGarveno.Tests
             Thread tray = this.Private<Thread>("trayIcon");
             Answer("Yes", () => this.MenuItem("Exit").PerformClick());
             Assert.True(this.form.IsDisposed);
-            Assert.True(Ends(tray));
+            Assert.True(Until(() => !tray.IsAlive));
             Assert.Equal(Environment.NewLine, File.ReadAllText("Work.txt"));
         }
 
@@ -211,7 +209,7 @@ namespace NewGarveno.Tests
             Thread tray = this.Private<Thread>("trayIcon");
             this.form.Close();
             Assert.True(this.form.IsDisposed);
-            Assert.True(Ends(tray));
+            Assert.True(Until(() => !tray.IsAlive));
             Assert.Equal(Environment.NewLine, File.ReadAllText("Work.txt"));
         }
 
@@ -269,12 +267,17 @@ namespace NewGarveno.Tests
 
         private T Private<T>(string name)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.form);
+            return (T)Field(name).GetValue(this.form);
         }
 
         private void Set(string name, object value)
         {
-            typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.form, value);
+            Field(name).SetValue(this.form, value);
+        }
+
+        private static FieldInfo Field(string name)
+        {
+            return typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         private Control Get(string name)
@@ -287,22 +290,18 @@ namespace NewGarveno.Tests
             return (CheckBox)this.Get(name);
         }
 
-        /// <summary>
-        /// Pumps messages, as the program's loop does after the close, until the thread ends.
-        /// </summary>
-        private static bool Ends(Thread thread)
-        {
-            return SpinWait.SpinUntil(() => { Application.DoEvents(); return !thread.IsAlive; }, 5000);
-        }
-
         private static void Pump(int milliseconds)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Until(() => false, milliseconds);
+        }
+
+        /// <summary>
+        /// Pumps messages, as the program's own loop does, until the condition holds or the time
+        /// runs out.
+        /// </summary>
+        private static bool Until(Func<bool> condition, int milliseconds = 5000)
+        {
+            return SpinWait.SpinUntil(() => { Application.DoEvents(); Thread.Sleep(10); return condition(); }, milliseconds);
         }
     }
 }
