@@ -176,6 +176,9 @@ namespace NewGarveno.Tests
             this.form.WindowState = FormWindowState.Minimized;
             Assert.True(Until(() => !this.form.Visible));
             Assert.True(this.Tray().Visible);
+            // As for a user, who reaches the tray menu only after the window manager has finished
+            // the minimize.
+            Pump(300);
             this.MenuItem("Restore").PerformClick();
             Assert.True(Until(() => this.form.WindowState == FormWindowState.Normal));
             Assert.True(this.form.Visible);
