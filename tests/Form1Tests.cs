@@ -255,7 +255,7 @@ namespace NewGarveno.Tests
 
         private void TrayClick()
         {
-            this.form.GetType().GetMethod("trayIcon1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            typeof(Form1).GetMethod("trayIcon1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
         }
 
         private NotifyIcon Tray()
