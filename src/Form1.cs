@@ -145,26 +145,26 @@ namespace NewGarveno
                 this.isEnabled = !this.isEnabled;
                 // Work.txt is relative to the working directory. AppendText keeps earlier
                 // sessions, and a new StreamWriter creates the file.
-                if (File.Exists("Work.txt"))
+                try
                 {
-                    try
+                    if (File.Exists("Work.txt"))
                     {
                         this.output = File.AppendText("Work.txt");
                     }
-                    catch
+                    else
                     {
-                        this.isEnabled = false;
-                        string text4 = "The file is already being used by another program.\nPlease make sure no other program is using the file first.";
-                        string caption = "Cannot Open File";
-                        MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        MessageBoxIcon icon = MessageBoxIcon.Hand;
-                        MessageBox.Show(text4, caption, buttons, icon);
-                        return;
+                        this.output = new StreamWriter("Work.txt");
                     }
                 }
-                else
+                catch
                 {
-                    this.output = new StreamWriter("Work.txt");
+                    this.isEnabled = false;
+                    string text4 = "The file is already being used by another program.\nPlease make sure no other program is using the file first.";
+                    string caption = "Cannot Open File";
+                    MessageBoxButtons buttons = MessageBoxButtons.OK;
+                    MessageBoxIcon icon = MessageBoxIcon.Hand;
+                    MessageBox.Show(text4, caption, buttons, icon);
+                    return;
                 }
                 this.numberOfTasks.Show();
                 this.avgTaskTime.Show();

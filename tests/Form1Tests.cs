@@ -219,6 +219,11 @@ namespace NewGarveno.Tests
         [Fact]
         public void WorkTxtHeldElsewhereKeepsTheProgramStopped()
         {
+            // A folder of that name: the file is missing and can't be created.
+            Directory.CreateDirectory("Work.txt");
+            Assert.Equal("Cannot Open File", Answer("OK", () => this.Click("startStop")));
+            Assert.Equal("Stopped", this.Get("status").Text);
+            Directory.Delete("Work.txt");
             using (new FileStream("Work.txt", FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 Assert.Equal("Cannot Open File", Answer("OK", () => this.Click("startStop")));
