@@ -40,6 +40,7 @@ namespace NewGarveno
         private System.Windows.Forms.Button startStop;
         private System.Windows.Forms.Button taskDone;
         private System.Threading.Thread trayIcon;
+        private ManualResetEvent trayRunning = new ManualResetEvent(true);
         private NotifyIcon trayIcon1;
         private int totalTasks;
         private System.Windows.Forms.TextBox totalTime;
@@ -113,16 +114,18 @@ namespace NewGarveno
         {
             while (true)
             {
-                // Refreshes the tray tooltip once a second while running. NotifyIcon.Text rejects
-                // text over 63 characters, so this string must stay short.
-                this.AppendTrayIcon("TaskCounter -- Running\nTasks done: " + this.numberOfTasks.Text + "\nCurrent: " + this.currentTaskTime.Text);
+                this.trayRunning.WaitOne();
+                // Refreshes the tray tooltip once a second while running, reading the text boxes
+                // on the UI thread. NotifyIcon.Text rejects text over 63 characters, so this
+                // string must stay short.
+                this.Invoke(new Action(() => this.AppendTrayIcon("TaskCounter -- Running\nTasks done: " + this.numberOfTasks.Text + "\nCurrent: " + this.currentTaskTime.Text)));
                 Thread.Sleep(0x3e8);
             }
         }
 
         /// <summary>
         /// Marshals the tooltip update onto the UI thread. Invoke blocks the tray thread until it
-        /// runs.
+        /// runs. An update that Stop overtook is dropped, so the tooltip keeps "Stopped".
         /// </summary>
         private void AppendTrayIcon(string value)
         {
@@ -130,7 +133,7 @@ namespace NewGarveno
             {
                 this.Invoke(new Action<string>(this.AppendTrayIcon), new object[] { value });
             }
-            else
+            else if (this.isEnabled)
             {
                 this.trayIcon1.Text = value;
             }
@@ -199,7 +202,7 @@ namespace NewGarveno
                 this.currentTaskTime.Text = this.resetTime.ToString(@"mm\:ss");
                 this.secondTick.Start();
                 // A Thread can be started only once. Later sessions resume the thread that Stop
-                // suspended, and clear the previous session's results, which stay visible while
+                // paused, and clear the previous session's results, which stay visible while
                 // stopped.
                 if (this.firstTime)
                 {
@@ -208,7 +211,7 @@ namespace NewGarveno
                 }
                 else
                 {
-                    this.trayIcon.Resume();
+                    this.trayRunning.Set();
                     this.numberOfTasks.Text = "";
                     this.avgTaskTime.Text = "";
                     this.endTime.Text = "";
@@ -232,7 +235,7 @@ namespace NewGarveno
                 this.startStop.Text = "Start";
                 this.endingTime = DateTime.Now;
                 this.endTime.Text = this.endingTime.ToString("HH:mm:ss");
-                this.trayIcon.Suspend();
+                this.trayRunning.Reset();
                 this.secondTick.Stop();
                 // A summary line is written only if at least one task was recorded in this
                 // session. Start clears the count on every session after the first, and it starts
@@ -318,10 +321,8 @@ namespace NewGarveno
             }
             else if (!this.firstTime)
             {
-                // Abort throws ThreadStateException on a suspended thread, and Stop leaves the
-                // tray thread suspended, so it must be resumed first. firstTime being false means
-                // the thread was started and Work.txt was opened at least once.
-                this.trayIcon.Resume();
+                // Stop leaves the tray thread waiting, and Abort ends the wait. firstTime being
+                // false means the thread was started and Work.txt was opened at least once.
                 this.trayIcon.Abort();
                 this.output = File.AppendText("Work.txt");
                 this.output.WriteLine();
