@@ -331,12 +331,17 @@ namespace NewGarveno
         }
         private void Form1_Resize(object sender, EventArgs e)
         {
-            // Minimizing hides the window to the tray. The Restore menu item brings it back; a
-            // resize while the icon is still in the tray comes from Restore's Show.
+            // Minimizing hides the window to the tray. The Restore menu item brings it back, and
+            // the icon leaves the tray on the first resize or activation that reads Normal: until
+            // the window manager has restored it, the window still reads Minimized.
             if (this.WindowState != FormWindowState.Normal && !this.trayIcon1.Visible)
             {
                 this.Hide();
                 this.trayIcon1.Visible = true;
+            }
+            else if (this.WindowState == FormWindowState.Normal)
+            {
+                this.trayIcon1.Visible = false;
             }
         }
         private void trayIcon1_MouseClick(object sender, MouseEventArgs e)
@@ -352,7 +357,6 @@ namespace NewGarveno
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
             this.Show();
-            this.trayIcon1.Visible = false;
             this.WindowState = FormWindowState.Normal;
         }
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
@@ -780,6 +784,7 @@ namespace NewGarveno
             this.Text = "Task Counter";
             base.FormClosing += new FormClosingEventHandler(this.Form1_FormClosing);
             base.Resize += new EventHandler(this.Form1_Resize);
+            base.Activated += new EventHandler(this.Form1_Resize);
             this.contextMenuStrip1.ResumeLayout(false);
             ((ISupportInitialize)(this.pictureBox1)).EndInit();
             base.ResumeLayout(false);

@@ -182,7 +182,7 @@ namespace NewGarveno.Tests
             this.MenuItem("Restore").PerformClick();
             Assert.True(Until(() => this.form.WindowState == FormWindowState.Normal));
             Assert.True(this.form.Visible);
-            Assert.False(this.Tray().Visible);
+            Assert.True(Until(() => !this.Tray().Visible));
             this.MenuItem("Start / Stop").PerformClick();
             this.TrayClick();
             Assert.True(Until(() => Regex.IsMatch(this.Tray().Text, @"^TaskCounter -- Running\nTasks done: 1\nCurrent: 00:0\d$")), this.Tray().Text);
