@@ -72,7 +72,7 @@ namespace NewGarveno
             this.trayIcon = new Thread(new ThreadStart(this.trayIconThread));
             this.secondTick = new System.Windows.Forms.Timer();
             // One tick per 1000 ms drives the total and current time displays.
-            this.secondTick.Interval = 0x3e8;
+            this.secondTick.Interval = 1000;
             this.secondTick.Tick += new EventHandler(this.secondTick_Tick);
             // Zero span, formatted as "00:00" when resetting the displays.
             this.resetTime = new TimeSpan(0, 0, 0);
@@ -119,7 +119,7 @@ namespace NewGarveno
                 // on the UI thread. NotifyIcon.Text rejects text over 63 characters, so this
                 // string must stay short.
                 this.Invoke(new Action(() => this.AppendTrayIcon("TaskCounter -- Running\nTasks done: " + this.numberOfTasks.Text + "\nCurrent: " + this.currentTaskTime.Text)));
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
             }
         }
 
@@ -162,11 +162,7 @@ namespace NewGarveno
                 catch
                 {
                     this.isEnabled = false;
-                    string text4 = "The file is already being used by another program.\nPlease make sure no other program is using the file first.";
-                    string caption = "Cannot Open File";
-                    MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    MessageBoxIcon icon = MessageBoxIcon.Hand;
-                    MessageBox.Show(text4, caption, buttons, icon);
+                    MessageBox.Show("The file is already being used by another program.\nPlease make sure no other program is using the file first.", "Cannot Open File", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 this.numberOfTasks.Show();
@@ -245,7 +241,7 @@ namespace NewGarveno
                 {
                     this.output.Write(DateTime.Today.ToString("dd/MM/yyyy") + " --");
                     // LastIndexOf(":") strips the seconds, so "14:05:33" becomes "14:05".
-                    this.output.Write(string.Concat(new object[] {" started ", this.startTime.Text.Remove(this.startTime.Text.LastIndexOf(":")), " ", this.numberOfTasks.Text, " ", this.comboBox1.Text, " ended ", this.endTime.Text.Remove(this.endTime.Text.LastIndexOf(":"))}));
+                    this.output.Write(" started " + this.startTime.Text.Remove(this.startTime.Text.LastIndexOf(":")) + " " + this.numberOfTasks.Text + " " + this.comboBox1.Text + " ended " + this.endTime.Text.Remove(this.endTime.Text.LastIndexOf(":")));
                     // This uses the last value shown by the one-second tick, not the exact stop
                     // instant.
                     this.output.Write(" (Total time of " + this.totalTime.Text + ")");
@@ -277,11 +273,11 @@ namespace NewGarveno
                     // minutes over 3 tasks gives 8.33333333333333, shown as "8.3333". Remove(6)
                     // throws when the text has six characters or fewer, such as "2.5" for 10
                     // minutes over 4 tasks, and the catch then shows the full value.
-                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / ((double)this.totalTasks)).ToString().Remove(6);
+                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString().Remove(6);
                 }
                 catch
                 {
-                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / ((double)this.totalTasks)).ToString();
+                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString();
                 }
             }
         }
