@@ -32,14 +32,14 @@ namespace NewGarveno
         private bool isEnabled;
         private System.DateTime beginingTime;
         private System.DateTime endingTime;
-        private System.DateTime currentTime;
+        private System.DateTime currentTaskStartTime;
         private System.IO.StreamWriter output;
         private System.Windows.Forms.Label status;
         private SoundPlayer sound = new SoundPlayer(TaskCounter.Properties.Resources.taskDone);
         private System.Windows.Forms.TextBox startTime;
         private System.Windows.Forms.Button startStop;
         private System.Windows.Forms.Button taskDone;
-        private System.Threading.Thread trayIcon;
+        private System.Threading.Thread trayThread;
         private ManualResetEvent trayRunning = new ManualResetEvent(true);
         private NotifyIcon trayIcon1;
         private int totalTasks;
@@ -69,7 +69,7 @@ namespace NewGarveno
             this.trayIcon1.Visible = false;
             this.checkBox1.Checked = true;
             this.TopMost = true;
-            this.trayIcon = new Thread(new ThreadStart(this.trayIconThread));
+            this.trayThread = new Thread(new ThreadStart(this.trayIconThread));
             this.secondTick = new System.Windows.Forms.Timer();
             // One tick per 1000 ms drives the total and current time displays.
             this.secondTick.Interval = 1000;
@@ -108,7 +108,7 @@ namespace NewGarveno
             this.totalTime.Text = ((((DateTime.Now.Subtract(this.beginingTime)).Hours * 60) + (DateTime.Now.Subtract(this.beginingTime)).Minutes).ToString("d2") + ":") + (DateTime.Now.Subtract(this.beginingTime)).Seconds.ToString("d2");
             // The "mm\:ss" format shows only minutes and seconds, so a task running 1 h 2 min 3 s
             // reads "02:03".
-            this.currentTaskTime.Text = (DateTime.Now.Subtract(this.currentTime)).ToString(@"mm\:ss");
+            this.currentTaskTime.Text = (DateTime.Now.Subtract(this.currentTaskStartTime)).ToString(@"mm\:ss");
         }
         private void trayIconThread()
         {
@@ -118,7 +118,7 @@ namespace NewGarveno
                 // Refreshes the tray tooltip once a second while running, reading the text boxes
                 // on the UI thread. NotifyIcon.Text rejects text over 63 characters, so this
                 // string must stay short.
-                this.Invoke(new Action(() => this.AppendTrayIcon("TaskCounter -- Running\nTasks done: " + this.numberOfTasks.Text + "\nCurrent: " + this.currentTaskTime.Text)));
+                this.Invoke(new Action(() => this.SetTrayIconText("TaskCounter -- Running\nTasks done: " + this.numberOfTasks.Text + "\nCurrent: " + this.currentTaskTime.Text)));
                 Thread.Sleep(1000);
             }
         }
@@ -127,11 +127,11 @@ namespace NewGarveno
         /// Marshals the tooltip update onto the UI thread. Invoke blocks the tray thread until it
         /// runs. An update that Stop overtook is dropped, so the tooltip keeps "Stopped".
         /// </summary>
-        private void AppendTrayIcon(string value)
+        private void SetTrayIconText(string value)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<string>(this.AppendTrayIcon), new object[] { value });
+                this.Invoke(new Action<string>(this.SetTrayIconText), new object[] { value });
             }
             else if (this.isEnabled)
             {
@@ -192,7 +192,7 @@ namespace NewGarveno
                 this.beginingTime = DateTime.Now;
                 // The current task starts at the session start, so the first task's time counts
                 // from Start.
-                this.currentTime = this.beginingTime.AddMilliseconds(0.0);
+                this.currentTaskStartTime = this.beginingTime.AddMilliseconds(0.0);
                 this.startTime.Text = this.beginingTime.ToString("HH:mm:ss");
                 this.totalTime.Text = this.resetTime.ToString(@"mm\:ss");
                 this.currentTaskTime.Text = this.resetTime.ToString(@"mm\:ss");
@@ -203,7 +203,7 @@ namespace NewGarveno
                 if (this.firstTime)
                 {
                     this.firstTime = false;
-                    this.trayIcon.Start();
+                    this.trayThread.Start();
                 }
                 else
                 {
@@ -258,9 +258,9 @@ namespace NewGarveno
         {
             if (this.isEnabled)
             {
-                // The last task time must be taken before currentTime is reset to now.
-                this.lastTaskTime.Text = DateTime.Now.Subtract(this.currentTime).ToString(@"mm\:ss");
-                this.currentTime = DateTime.Now;
+                // The last task time must be taken before currentTaskStartTime is reset to now.
+                this.lastTaskTime.Text = DateTime.Now.Subtract(this.currentTaskStartTime).ToString(@"mm\:ss");
+                this.currentTaskStartTime = DateTime.Now;
                 // Restarting the timer realigns the one-second ticks to the new task's start.
                 this.secondTick.Stop();
                 this.currentTaskTime.Text = this.resetTime.ToString(@"mm\:ss");
@@ -273,11 +273,11 @@ namespace NewGarveno
                     // minutes over 3 tasks gives 8.33333333333333, shown as "8.3333". Remove(6)
                     // throws when the text has six characters or fewer, such as "2.5" for 10
                     // minutes over 4 tasks, and the catch then shows the full value.
-                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString().Remove(6);
+                    this.avgTaskTime.Text = ((this.currentTaskStartTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString().Remove(6);
                 }
                 catch
                 {
-                    this.avgTaskTime.Text = ((this.currentTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString();
+                    this.avgTaskTime.Text = ((this.currentTaskStartTime.Subtract(this.beginingTime).TotalMinutes) / this.totalTasks).ToString();
                 }
             }
         }
@@ -302,7 +302,7 @@ namespace NewGarveno
                 {
                     // The tray thread is a foreground thread and loops forever, so it would keep
                     // the process alive after the form closes.
-                    this.trayIcon.Abort();
+                    this.trayThread.Abort();
                     this.output.Close();
                     // The session's summary is not written here. Only a blank line is added to
                     // Work.txt before exit.
@@ -319,7 +319,7 @@ namespace NewGarveno
             {
                 // Stop leaves the tray thread waiting, and Abort ends the wait. firstTime being
                 // false means the thread was started and Work.txt was opened at least once.
-                this.trayIcon.Abort();
+                this.trayThread.Abort();
                 this.output = File.AppendText("Work.txt");
                 this.output.WriteLine();
                 this.output.Close();
@@ -403,7 +403,7 @@ namespace NewGarveno
         /// Keeps exactly one task type menu item checked. The combo box is a DropDownList of the
         /// seven types, so the final branch is reached only for "DB".
         /// </summary>
-        private void comboBox1_TextChanged(object sender, EventArgs e)
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.comboBox1.Text == "URL")
             {
@@ -554,7 +554,7 @@ namespace NewGarveno
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(0x90, 0x15);
             this.comboBox1.TabIndex = 0x29;
-            this.comboBox1.SelectedIndexChanged += new EventHandler(this.comboBox1_TextChanged);
+            this.comboBox1.SelectedIndexChanged += new EventHandler(this.comboBox1_SelectedIndexChanged);
             this.label7.AutoSize = true;
             this.label7.Location = new Point(0x19, 0x60);
             this.label7.Name = "label7";

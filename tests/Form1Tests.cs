@@ -78,7 +78,7 @@ namespace NewGarveno.Tests
             this.TrayClick();
             Assert.Equal("", this.Get("numberOfTasks").Text);
             this.Click("startStop");
-            this.Set("currentTime", DateTime.Now.AddSeconds(-65));
+            this.Set("currentTaskStartTime", DateTime.Now.AddSeconds(-65));
             this.Click("taskDone");
             Assert.Equal("01:05", this.Get("lastTaskTime").Text);
             Assert.Equal("1", this.Get("numberOfTasks").Text);
@@ -104,7 +104,7 @@ namespace NewGarveno.Tests
         {
             this.Click("startStop");
             this.Set("beginingTime", DateTime.Now - new TimeSpan(1, 5, 7));
-            this.Set("currentTime", DateTime.Now - new TimeSpan(1, 2, 3));
+            this.Set("currentTaskStartTime", DateTime.Now - new TimeSpan(1, 2, 3));
             Pump(1300);
             Assert.Matches(@"^65:0\d$", this.Get("totalTime").Text);
             Assert.Matches(@"^02:0\d$", this.Get("currentTaskTime").Text);
@@ -197,7 +197,7 @@ namespace NewGarveno.Tests
             Assert.Equal("Warning", Answer("No", () => this.MenuItem("Exit").PerformClick()));
             Assert.False(this.form.IsDisposed);
             Assert.Equal("Running", this.Get("status").Text);
-            Thread tray = this.Private<Thread>("trayIcon");
+            Thread tray = this.Private<Thread>("trayThread");
             Answer("Yes", () => this.MenuItem("Exit").PerformClick());
             Assert.True(this.form.IsDisposed);
             Assert.True(Until(() => !tray.IsAlive));
@@ -209,7 +209,7 @@ namespace NewGarveno.Tests
         {
             this.Click("startStop");
             this.Click("startStop");
-            Thread tray = this.Private<Thread>("trayIcon");
+            Thread tray = this.Private<Thread>("trayThread");
             this.form.Close();
             Assert.True(this.form.IsDisposed);
             Assert.True(Until(() => !tray.IsAlive));
